@@ -1,0 +1,115 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Handles clicks on one item; step 1 is on the left bank, 2 on the boat at left, 3 on the boat at
+/// right, 4 on the right bank.
+/// </summary>
+public class ObjMove : MonoBehaviour
+{
+    public GameObject Obj;
+    public GameObject tipObjL;
+    public GameObject tipObjR;
+    public GameObject tipBoatObj;
+
+    public Boat boats;
+    public int step = 1;
+    public int id = 1;
+    public int curetPos = 1;
+    public bool cantus = true;
+
+
+
+    private void OnMouseDown()
+    {
+        // Clicks are ignored while a jump tween runs, so one item cannot start two moves at once.
+        if (!cantus) {
+            return;
+        }
+        // Loading needs an empty boat; isobj is set at once so a second item clicked during the
+        // jump cannot also board.
+        if (step == 1 && boats.objmove == null && boats.isobj == false)
+        {   
+            boats.isobj = true;
+            cantus = false;
+            Obj.transform.DOJump(new Vector3(tipBoatObj.transform.position.x, tipBoatObj.transform.position.y, tipBoatObj.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            {
+                // Parenting to the boat makes the item ride along with the boat's tween.
+                gameObject.transform.parent = tipBoatObj.transform.parent;
+
+                GameManager.Instance.CheckGame(1, id);
+
+                boats.objmove = gameObject.transform.GetComponent<ObjMove>();
+                cantus = true;
+                step = 2;
+
+            });
+
+        }
+        else if(step == 2)
+        {
+            cantus = false;
+            Obj.transform.DOJump(new Vector3(tipObjL.transform.position.x, tipObjL.transform.position.y, tipObjL.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            {
+
+                gameObject.transform.parent = null;
+                boats.objmove = null;
+                GameManager.Instance.CheckGame(4, id);
+                curetPos = 1;
+                cantus = true;
+                boats.isobj = false;
+                
+               
+            });
+            // For unloading, step is changed right away, not in the tween callback, so the next
+            // accepted click already sees the bank state.
+            step = 1;
+           
+            
+        }
+        else if (step == 3)
+        {
+            cantus = false;
+
+            Obj.transform.DOJump(new Vector3(tipObjR.transform.position.x, tipObjR.transform.position.y, tipObjR.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            {
+               
+                gameObject.transform.parent = null;
+                boats.objmove = null;
+                GameManager.Instance.CheckGame(2, id);
+                curetPos = 2;
+                cantus = true;
+               // The win check runs here because unloading on the right is what can put the third
+               // item across.
+               GameManager.Instance.CheckGameWin();
+                boats.isobj = false;
+
+            });
+            step = 4;
+          
+        } else if (step == 4 && boats.objmove == null && boats.isobj == false)
+        {
+
+            boats.isobj = true;
+            cantus = false;
+            Obj.transform.DOJump(new Vector3(tipBoatObj.transform.position.x, tipBoatObj.transform.position.y, tipBoatObj.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            {
+                gameObject.transform.parent = tipBoatObj.transform.parent;
+
+                cantus = true;
+
+                // Boarding from the right sets step 3, so the left arrow later turns it to 2 and
+                // the next click unloads left.
+                step = 3;
+                GameManager.Instance.CheckGame(3, id);
+                boats.objmove = gameObject.transform.GetComponent<ObjMove>();
+
+            });
+            
+            
+        } else if (step == 5)
+        {
+            cantus = false;
+        }
+    }
+}
