@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     public static readonly Dictionary<string, GameObject> items = new Dictionary<string, GameObject>();
-    public static readonly Dictionary<string, Action> buttons = new Dictionary<string, Action>();
+    static readonly Dictionary<string, Action> buttons = new Dictionary<string, Action>();
     public static GameObject cameraObject;
 
     public static void Main()

@@ -34,9 +34,13 @@ namespace DG.Tweening
         {
             elapsed = Math.Min(elapsed + Time.deltaTime, duration);
             float t = elapsed / duration;
-            float height = jumpPower * MathF.Abs(MathF.Sin(MathF.PI * numJumps * t));
-            transform.position = elapsed < duration ? Vector3.Lerp(start, end, t) + new Vector3(0, height, 0) : end;
-            if (elapsed < duration) return;
+            if (elapsed < duration)
+            {
+                float height = jumpPower * MathF.Abs(MathF.Sin(MathF.PI * numJumps * t));
+                transform.position = Vector3.Lerp(start, end, t) + new Vector3(0, height, 0);
+                return;
+            }
+            transform.position = end;
             gameObject.components.Remove(this);
             onComplete?.Invoke();
         }

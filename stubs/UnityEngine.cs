@@ -135,7 +135,7 @@ namespace UnityEngine
     {
         internal static KeyCode key;
 
-        public static bool GetKeyDown(KeyCode code) => code != KeyCode.None && code == key;
+        public static bool GetKeyDown(KeyCode code) => code == key;
     }
 
     public static class Time
