@@ -26,9 +26,9 @@ public class ObjMove : MonoBehaviour
         if (!cantus) {
             return;
         }
-        // Loading needs an empty boat; isobj is set at once so a second item clicked during the
-        // jump cannot also board.
-        if (step == 1 && boats.objmove == null && boats.isobj == false)
+        // Loading needs an empty boat whose step is the item's bank (1 left, 2 right); isobj is set
+        // at once so a second item clicked during the jump cannot also board.
+        if (step == 1 && boats.objmove == null && boats.isobj == false && boats.step == 1)
         {   
             boats.isobj = true;
             cantus = false;
@@ -87,7 +87,7 @@ public class ObjMove : MonoBehaviour
             });
             step = 4;
           
-        } else if (step == 4 && boats.objmove == null && boats.isobj == false)
+        } else if (step == 4 && boats.objmove == null && boats.isobj == false && boats.step == 2)
         {
 
             boats.isobj = true;

@@ -48,15 +48,25 @@ public class GameTests
         Assert.Equal(cuu.tipBoatObj.transform.position, cuu.transform.position);
         Play("click Cuu");
         Assert.Equal(cuu.tipObjL.transform.position, cuu.transform.position);
+        Play("click Cuu", "right");
+        Program.items["Cuu"].SendMessage("OnMouseDown");
+        Engine.Step(0.02f, KeyCode.LeftArrow);
+        Engine.Step(1f);
+        Play("click Cuu");
+        Assert.Equal(cuu.tipObjR.transform.position, cuu.transform.position);
     }
 
-    [Fact]
-    public void TheBoatTakesOneItemAtATime()
+    [Theory]
+    [InlineData("click Cuu", "Soi")]
+    [InlineData("right", "Soi")]
+    [InlineData("click Cuu,right,click Cuu,left", "Cuu")]
+    public void TheBoatTakesOneItemAtATimeFromTheBankItIsAt(string commands, string name)
     {
         Program.Load(1);
-        var soi = Item("Soi").transform.position;
-        Play("click Cuu", "click Soi");
-        Assert.Equal(soi, Item("Soi").transform.position);
+        Play(commands.Split(','));
+        var before = Item(name).transform.position;
+        Play("click " + name);
+        Assert.Equal(before, Item(name).transform.position);
     }
 
     [Fact]
