@@ -49,7 +49,7 @@ public class GameTests
         Play("click Cuu");
         Assert.Equal(cuu.tipObjL.transform.position, cuu.transform.position);
         Play("click Cuu", "right");
-        Program.items["Cuu"].SendMessage("OnMouseDown");
+        cuu.gameObject.SendMessage("OnMouseDown");
         Engine.Step(0.02f, KeyCode.LeftArrow);
         Engine.Step(1f);
         Play("click Cuu");
