@@ -100,7 +100,7 @@ public static class Program
             items[names[id]] = item;
         }
         cameraObject = Place("camera", -3, 2);
-        cameraObject.AddComponent<CameraFollow>().taget = boatObject.transform;
+        cameraObject.AddComponent<CameraFollow>().target = boatObject.transform;
 
         manager.bot = boat;
         manager.win = Panel("win");

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraFollow : MonoBehaviour
 {
-    public Transform taget;
+    public Transform target;
     public float smoothing = 2;
     Vector3 offset;
 
@@ -12,7 +12,7 @@ public class CameraFollow : MonoBehaviour
     void Start()
     {
         // Offset is fixed at start, so the camera keeps the same relative position to the target.
-        offset = transform.position - taget.position;
+        offset = transform.position - target.position;
         lowX = transform.position.x;
         lowX = transform.position.y;
     }
@@ -21,7 +21,7 @@ public class CameraFollow : MonoBehaviour
     void Update()
     {
         
-         Vector3 pos =taget.position + offset;
+         Vector3 pos =target.position + offset;
         // Lerp with deltaTime gives an eased follow; a larger smoothing closes the gap faster.
         transform.position = Vector3.Lerp(transform.position, pos, smoothing * Time.deltaTime);
 

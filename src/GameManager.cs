@@ -22,7 +22,7 @@ public class GameManager : MonoBehaviour
     public bool eat1;
     private List<int> ground1Objects = new List<int>();
     private List<int> ground2Objects = new List<int>();
-    private List<int> Boatss = new List<int>();
+    private List<int> boatObjects = new List<int>();
 
     void InitGame()
     {
@@ -46,16 +46,16 @@ public class GameManager : MonoBehaviour
 
         if (step == 1) {
             ground1Objects.Remove(id);
-            Boatss.Add(id);
+            boatObjects.Add(id);
         } else if (step == 2) { 
-            Boatss.Remove(id);
+            boatObjects.Remove(id);
             ground2Objects.Add(id);
         } else if (step == 3) {
             ground2Objects.Remove(id);
-            Boatss.Add(id);
+            boatObjects.Add(id);
         } else
         {
-            Boatss.Remove(id);
+            boatObjects.Remove(id);
             ground1Objects.Add(id);
         }
     }

@@ -15,7 +15,7 @@ public class ObjMove : MonoBehaviour
     public Boat boats;
     public int step = 1;
     public int id = 1;
-    public int curetPos = 1;
+    public int currentPos = 1;
     public bool cantus = true;
 
 
@@ -55,7 +55,7 @@ public class ObjMove : MonoBehaviour
                 gameObject.transform.parent = null;
                 boats.objmove = null;
                 GameManager.Instance.CheckGame(4, id);
-                curetPos = 1;
+                currentPos = 1;
                 cantus = true;
                 boats.isobj = false;
                 
@@ -77,7 +77,7 @@ public class ObjMove : MonoBehaviour
                 gameObject.transform.parent = null;
                 boats.objmove = null;
                 GameManager.Instance.CheckGame(2, id);
-                curetPos = 2;
+                currentPos = 2;
                 cantus = true;
                // The win check runs here because unloading on the right is what can put the third
                // item across.
