@@ -42,9 +42,9 @@ public static class Program
     static string Describe()
     {
         var manager = GameManager.Instance;
-        if (manager.bot == null) return "home, buttons: " + string.Join(" ", buttons.Keys);
-        var seen = items.Values.Prepend(manager.bot.gameObject).Append(cameraObject);
-        var panels = new[] { manager.win, manager.Obj, manager.SoiCuu, manager.CuuBap, manager.Menu };
+        if (manager.boat == null) return "home, buttons: " + string.Join(" ", buttons.Keys);
+        var seen = items.Values.Prepend(manager.boat.gameObject).Append(cameraObject);
+        var panels = new[] { manager.win, manager.lose, manager.SoiCuu, manager.CuuBap, manager.Menu };
         return string.Join(", ", seen.Select(o => $"{o.name} {o.transform.position}"))
             + "; shown: " + string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name));
     }
@@ -92,7 +92,7 @@ public static class Program
             var item = Place(names[id], -9 + id);
             var move = item.AddComponent<ObjMove>();
             move.Obj = item;
-            move.boats = boat;
+            move.boat = boat;
             move.id = id;
             move.tipObjL = Place(names[id] + "L", -9 + id);
             move.tipObjR = Place(names[id] + "R", 7 + id);
@@ -102,9 +102,9 @@ public static class Program
         cameraObject = Place("camera", -3, 2);
         cameraObject.AddComponent<CameraFollow>().target = boatObject.transform;
 
-        manager.bot = boat;
+        manager.boat = boat;
         manager.win = Panel("win");
-        manager.Obj = Panel("lose");
+        manager.lose = Panel("lose");
         manager.SoiCuu = Panel("SoiCuu");
         manager.CuuBap = Panel("CuuBap");
         manager.Menu = Panel("Menu");

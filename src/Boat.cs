@@ -37,8 +37,8 @@ public class Boat : MonoBehaviour
             }
             // Child 0 is taken to be the boat's own content; a second child is a carried item,
             // whose step is set so its next click unloads onto this bank (2 left, 3 right); one still
-            // jumping off (cantus false) keeps the bank step its unload set.
-            if (boat.transform.childCount > 1 && boat.transform.GetChild(1).GetComponent<ObjMove>().cantus) {
+            // jumping off (canClick false) keeps the bank step its unload set.
+            if (boat.transform.childCount > 1 && boat.transform.GetChild(1).GetComponent<ObjMove>().canClick) {
 
                
                 boat.transform.GetChild(1).GetComponent<ObjMove>().step = 2;
@@ -58,7 +58,7 @@ public class Boat : MonoBehaviour
             {
                 flip();
             }
-            if (boat.transform.childCount > 1 && boat.transform.GetChild(1).GetComponent<ObjMove>().cantus)
+            if (boat.transform.childCount > 1 && boat.transform.GetChild(1).GetComponent<ObjMove>().canClick)
             {
 
 

@@ -8,9 +8,9 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class GameManager : MonoBehaviour
 {
-    public Boat bot;
+    public Boat boat;
     public GameObject win;
-    public GameObject Obj;
+    public GameObject lose;
     public GameObject SoiCuu;
     public GameObject CuuBap;
     public GameObject Menu;
@@ -18,8 +18,8 @@ public class GameManager : MonoBehaviour
     public bool isWin;
     public bool isLose;
 
-    public bool eat;
-    public bool eat1;
+    public bool cuuEatsBap;
+    public bool soiEatsCuu;
     private List<int> ground1Objects = new List<int>();
     private List<int> ground2Objects = new List<int>();
     private List<int> boatObjects = new List<int>();
@@ -76,26 +76,26 @@ public class GameManager : MonoBehaviour
 
             }else
             {
-                // Item 0 with 1 or 2 on a bank the boat is not at is a loss; eat and eat1 record
-                // which pair.
-                if (ground1Objects.Contains(0) && ground1Objects.Contains(1) && bot.step != 1) {
+                // Item 0 with 1 or 2 on a bank the boat is not at is a loss; cuuEatsBap and
+                // soiEatsCuu record which pair.
+                if (ground1Objects.Contains(0) && ground1Objects.Contains(1) && boat.step != 1) {
                     isLose = true;
-                    eat1 = true;
+                    soiEatsCuu = true;
                 }
-                if (ground1Objects.Contains(0) && ground1Objects.Contains(2) && bot.step != 1)
+                if (ground1Objects.Contains(0) && ground1Objects.Contains(2) && boat.step != 1)
                 {
                     isLose = true;
-                    eat = true;
+                    cuuEatsBap = true;
                 }
-                if (ground2Objects.Contains(0) && ground2Objects.Contains(1) && bot.step != 2)
+                if (ground2Objects.Contains(0) && ground2Objects.Contains(1) && boat.step != 2)
                 {
                     isLose = true;
-                    eat1 = true;
+                    soiEatsCuu = true;
                 }
-                if (ground2Objects.Contains(0) && ground2Objects.Contains(2) && bot.step != 2)
+                if (ground2Objects.Contains(0) && ground2Objects.Contains(2) && boat.step != 2)
                 {
                     isLose = true;
-                    eat = true;
+                    cuuEatsBap = true;
                 }
             }
         // A win takes priority over a loss screen.
@@ -105,12 +105,12 @@ public class GameManager : MonoBehaviour
         }
         else if (isLose) {
 
-            Obj.SetActive(true);
+            lose.SetActive(true);
         }
-         if (eat)
+         if (cuuEatsBap)
         {
             CuuBap.SetActive(true);
-        } else if (eat1) {
+        } else if (soiEatsCuu) {
 
             SoiCuu.SetActive(true);
         }

@@ -12,26 +12,26 @@ public class ObjMove : MonoBehaviour
     public GameObject tipObjR;
     public GameObject tipBoatObj;
 
-    public Boat boats;
+    public Boat boat;
     public int step = 1;
     public int id = 1;
     public int currentPos = 1;
-    public bool cantus = true;
+    public bool canClick = true;
 
 
 
     private void OnMouseDown()
     {
         // Clicks are ignored while a jump tween runs, so one item cannot start two moves at once.
-        if (!cantus) {
+        if (!canClick) {
             return;
         }
         // Loading needs an empty boat whose step is the item's bank (1 left, 2 right); isobj is set
         // at once so a second item clicked during the jump cannot also board.
-        if (step == 1 && boats.objmove == null && boats.isobj == false && boats.step == 1)
+        if (step == 1 && boat.objmove == null && boat.isobj == false && boat.step == 1)
         {   
-            boats.isobj = true;
-            cantus = false;
+            boat.isobj = true;
+            canClick = false;
             Obj.transform.DOJump(new Vector3(tipBoatObj.transform.position.x, tipBoatObj.transform.position.y, tipBoatObj.transform.position.z), 5f, 1, 1f).OnComplete(() =>
             {
                 // Parenting to the boat makes the item ride along with the boat's tween.
@@ -39,8 +39,8 @@ public class ObjMove : MonoBehaviour
 
                 GameManager.Instance.CheckGame(1, id);
 
-                boats.objmove = gameObject.transform.GetComponent<ObjMove>();
-                cantus = true;
+                boat.objmove = gameObject.transform.GetComponent<ObjMove>();
+                canClick = true;
                 step = 2;
 
             });
@@ -48,16 +48,16 @@ public class ObjMove : MonoBehaviour
         }
         else if(step == 2)
         {
-            cantus = false;
+            canClick = false;
             Obj.transform.DOJump(new Vector3(tipObjL.transform.position.x, tipObjL.transform.position.y, tipObjL.transform.position.z), 5f, 1, 1f).OnComplete(() =>
             {
 
                 gameObject.transform.parent = null;
-                boats.objmove = null;
+                boat.objmove = null;
                 GameManager.Instance.CheckGame(4, id);
                 currentPos = 1;
-                cantus = true;
-                boats.isobj = false;
+                canClick = true;
+                boat.isobj = false;
                 
                
             });
@@ -69,47 +69,47 @@ public class ObjMove : MonoBehaviour
         }
         else if (step == 3)
         {
-            cantus = false;
+            canClick = false;
 
             Obj.transform.DOJump(new Vector3(tipObjR.transform.position.x, tipObjR.transform.position.y, tipObjR.transform.position.z), 5f, 1, 1f).OnComplete(() =>
             {
                
                 gameObject.transform.parent = null;
-                boats.objmove = null;
+                boat.objmove = null;
                 GameManager.Instance.CheckGame(2, id);
                 currentPos = 2;
-                cantus = true;
+                canClick = true;
                // The win check runs here because unloading on the right is what can put the third
                // item across.
                GameManager.Instance.CheckGameWin();
-                boats.isobj = false;
+                boat.isobj = false;
 
             });
             step = 4;
           
-        } else if (step == 4 && boats.objmove == null && boats.isobj == false && boats.step == 2)
+        } else if (step == 4 && boat.objmove == null && boat.isobj == false && boat.step == 2)
         {
 
-            boats.isobj = true;
-            cantus = false;
+            boat.isobj = true;
+            canClick = false;
             Obj.transform.DOJump(new Vector3(tipBoatObj.transform.position.x, tipBoatObj.transform.position.y, tipBoatObj.transform.position.z), 5f, 1, 1f).OnComplete(() =>
             {
                 gameObject.transform.parent = tipBoatObj.transform.parent;
 
-                cantus = true;
+                canClick = true;
 
                 // Boarding from the right sets step 3, so the left arrow later turns it to 2 and
                 // the next click unloads left.
                 step = 3;
                 GameManager.Instance.CheckGame(3, id);
-                boats.objmove = gameObject.transform.GetComponent<ObjMove>();
+                boat.objmove = gameObject.transform.GetComponent<ObjMove>();
 
             });
             
             
         } else if (step == 5)
         {
-            cantus = false;
+            canClick = false;
         }
     }
 }

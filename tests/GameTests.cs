@@ -9,7 +9,7 @@ public class GameTests
 {
     static string Play(params string[] commands) => commands.Select(Program.Command).ToList().Last();
 
-    static Transform Boat => GameManager.Instance.bot.transform;
+    static Transform Boat => GameManager.Instance.boat.transform;
 
     static ObjMove Item(string name) => Program.items[name].GetComponent<ObjMove>();
 
@@ -37,13 +37,13 @@ public class GameTests
         Program.Load(1);
         var cuu = Item("Cuu");
         Play("click Cuu", "right");
-        Assert.Equal(GameManager.Instance.bot.tipR.transform.position, Boat.position);
+        Assert.Equal(GameManager.Instance.boat.tipR.transform.position, Boat.position);
         Assert.Equal(-1, Boat.localScale.x);
         Assert.Equal(cuu.tipBoatObj.transform.position, cuu.transform.position);
         Play("click Cuu");
         Assert.Equal(cuu.tipObjR.transform.position, cuu.transform.position);
         Play("click Cuu", "left");
-        Assert.Equal(GameManager.Instance.bot.tipL.transform.position, Boat.position);
+        Assert.Equal(GameManager.Instance.boat.tipL.transform.position, Boat.position);
         Assert.Equal(1, Boat.localScale.x);
         Assert.Equal(cuu.tipBoatObj.transform.position, cuu.transform.position);
         Play("click Cuu");
