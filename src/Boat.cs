@@ -23,7 +23,7 @@ public class Boat : MonoBehaviour
 
             // Step and the win check run only when the 1-second move completes, so the bank rules
             // see the boat's bank only after it docks.
-            boat.transform.DOMove(new Vector3(tipL.transform.position.x, tipL.transform.position.y, tipL.transform.position.z), 1f).OnComplete(() =>
+            boat.transform.DOMove(tipL.transform.position, 1f).OnComplete(() =>
             {
                 
                 step = 1;
@@ -47,7 +47,7 @@ public class Boat : MonoBehaviour
         {
            
 
-            boat.transform.DOMove(new Vector3(tipR.transform.position.x, tipR.transform.position.y, tipR.transform.position.z), 1f).OnComplete(() =>
+            boat.transform.DOMove(tipR.transform.position, 1f).OnComplete(() =>
             {
                
                 step = 2;

@@ -32,7 +32,7 @@ public class ObjMove : MonoBehaviour
         {   
             boat.isobj = true;
             canClick = false;
-            Obj.transform.DOJump(new Vector3(tipBoatObj.transform.position.x, tipBoatObj.transform.position.y, tipBoatObj.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            Obj.transform.DOJump(tipBoatObj.transform.position, 5f, 1, 1f).OnComplete(() =>
             {
                 // Parenting to the boat makes the item ride along with the boat's tween.
                 gameObject.transform.parent = tipBoatObj.transform.parent;
@@ -49,7 +49,7 @@ public class ObjMove : MonoBehaviour
         else if(step == 2)
         {
             canClick = false;
-            Obj.transform.DOJump(new Vector3(tipObjL.transform.position.x, tipObjL.transform.position.y, tipObjL.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            Obj.transform.DOJump(tipObjL.transform.position, 5f, 1, 1f).OnComplete(() =>
             {
 
                 gameObject.transform.parent = null;
@@ -71,7 +71,7 @@ public class ObjMove : MonoBehaviour
         {
             canClick = false;
 
-            Obj.transform.DOJump(new Vector3(tipObjR.transform.position.x, tipObjR.transform.position.y, tipObjR.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            Obj.transform.DOJump(tipObjR.transform.position, 5f, 1, 1f).OnComplete(() =>
             {
                
                 gameObject.transform.parent = null;
@@ -92,7 +92,7 @@ public class ObjMove : MonoBehaviour
 
             boat.isobj = true;
             canClick = false;
-            Obj.transform.DOJump(new Vector3(tipBoatObj.transform.position.x, tipBoatObj.transform.position.y, tipBoatObj.transform.position.z), 5f, 1, 1f).OnComplete(() =>
+            Obj.transform.DOJump(tipBoatObj.transform.position, 5f, 1, 1f).OnComplete(() =>
             {
                 gameObject.transform.parent = tipBoatObj.transform.parent;
 
